@@ -1,6 +1,10 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
 using BRIREBEX.Attic;
 using Google.Protobuf;
+using HeuristicLab.PluginInfrastructure;
 
 namespace Example {
   /// <summary>
@@ -9,6 +13,24 @@ namespace Example {
   public static class Program {
     public static void Main() {
       ShowBoxes();
+      foreach (PluginBase plugin in LoadPlugins(AppContext.BaseDirectory)) {
+        Console.WriteLine("Plug-in loaded: " + plugin.GetType().FullName);
+      }
+    }
+
+    /// <summary>
+    /// The host's part: loads the assemblies of a folder and creates each concrete PluginBase subclass.
+    /// </summary>
+    public static List<PluginBase> LoadPlugins(string folder) {
+      var plugins = new List<PluginBase>();
+      foreach (string file in Directory.GetFiles(folder, "*.dll")) {
+        foreach (Type type in Assembly.LoadFrom(file).GetTypes()) {
+          if (typeof(PluginBase).IsAssignableFrom(type) && !type.IsAbstract) {
+            plugins.Add((PluginBase)Activator.CreateInstance(type));
+          }
+        }
+      }
+      return plugins;
     }
 
     private static void ShowBoxes() {
