@@ -89,13 +89,18 @@ namespace Tests {
       Assert.True(Remaining(pickups.GetIntensity(redrawn.Region.Item1, redrawn.Region.Item2), 45) > 0);
 
       var modelCopy = (HistoricalForecastModel)model.Clone();
-      Assert.NotSame(pickups, modelCopy.GetIntensityInformation(Resource.Orders));
+      var pickupCopies = (DiscreteIntensityInformation)modelCopy.GetIntensityInformation(Resource.Orders);
+      Assert.NotSame(pickups, pickupCopies);
+      var first = (HistoricalSample)samples[0];
+      var pickupCopy = (HistoricalIntensity)pickupCopies.GetIntensity(first.Region.Item1, first.Region.Item2);
+      var deliveryCopies = (DiscreteIntensityInformation)pickupCopy.DependentIntensities;
+      Assert.Same(pickupCopy, Enumerable.Range(0, 15).SelectMany(i => deliveryCopies.GetIntensities(i).Values).Cast<HistoricalIntensity>().First().ParentIntensity);
       Assert.Equal(model.SampleOrders(30, new SeededRandom(2)).Select(s => s.Order.PickupXCoord), modelCopy.SampleOrders(30, new SeededRandom(2)).Select(s => s.Order.PickupXCoord));
-      var sampleCopy = (HistoricalSample)samples[0].Clone();
-      Assert.NotSame(samples[0].Order, sampleCopy.Order);
-      Assert.Equal(samples[0].Order.PickupReadyTime, sampleCopy.Order.PickupReadyTime);
-      Assert.NotSame(((HistoricalSample)samples[0]).ChangeTimes, sampleCopy.ChangeTimes);
-      Assert.Equal(((HistoricalSample)samples[0]).ChangeTimes, sampleCopy.ChangeTimes);
+      var sampleCopy = (HistoricalSample)first.Clone();
+      Assert.NotSame(first.Order, sampleCopy.Order);
+      Assert.Equal(first.Order.PickupReadyTime, sampleCopy.Order.PickupReadyTime);
+      Assert.NotSame(first.ChangeTimes, sampleCopy.ChangeTimes);
+      Assert.Equal(first.ChangeTimes, sampleCopy.ChangeTimes);
     }
   }
 }

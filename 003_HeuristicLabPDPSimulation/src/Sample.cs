@@ -144,6 +144,7 @@ namespace HeuristicLab.PDPSimulation {
     /// without affecting the original.
     /// </summary>
     protected HistoricalIntensity(HistoricalIntensity original, Cloner cloner) {
+      cloner.RegisterClonedObject(original, this);
       this.horizon = original.horizon;
       this.intensities = new List<Dictionary<int, List<double>>>();
       for (int i = 0; i < original.intensities.Count; i++) {
