@@ -29,11 +29,12 @@ namespace HeuristicLab.PDPSimulation {
     }
 
     private HistoricalIntensity Record(DiscreteIntensityInformation intensities, double time, double x, double y, int timeRevealed) {
+      int slice = GetTimeSlice(time);
       Tuple<int, int> region = intensities.GetRegion(x, y);
-      var intensity = (HistoricalIntensity)intensities.GetIntensity(GetTimeSlice(time), region);
+      var intensity = (HistoricalIntensity)intensities.GetIntensity(slice, region);
       if (intensity == null) {
         intensity = new HistoricalIntensity(1, horizon);
-        intensities.SetIntensity(GetTimeSlice(time), region, intensity);
+        intensities.SetIntensity(slice, region, intensity);
       }
       intensity.AddValue(0, timeRevealed, 1);
       return intensity;
