@@ -2,8 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using HeuristicLab.Common;
+using HeuristicLab.Data;
 using HeuristicLab.PDPSimulation;
 using HeuristicLab.PDPSimulation.DomainModel;
+using HeuristicLab.PDPSimulation.Optimizers.Hybrid;
+using HeuristicLab.Problems.VehicleRouting.Encodings.Potvin;
 using HeuristicLab.Random;
 using Xunit;
 
@@ -101,6 +104,35 @@ namespace Tests {
       Assert.Equal(first.Order.PickupReadyTime, sampleCopy.Order.PickupReadyTime);
       Assert.NotSame(first.ChangeTimes, sampleCopy.ChangeTimes);
       Assert.Equal(first.ChangeTimes, sampleCopy.ChangeTimes);
+    }
+
+    private static PotvinEncoding Tour(params int[] stops) {
+      var solution = new PotvinEncoding();
+      solution.Tours.Add(stops.ToList());
+      return solution;
+    }
+
+    [Fact]
+    public void PlanQualityAndImmediateActions() {
+      var scenario = new PickupDeliveryScenario();
+      scenario.VehicleDueTimesParameter.Value = new DoubleArray(new double[] { 10 });
+      scenario.VehicleCapacitiesParameter.Value = new DoubleArray(new double[] { 1 });
+      scenario.TardinessPenaltyParameter.Value.Value = 10;
+      scenario.PickupViolationPenaltyParameter.Value.Value = 1000;
+      var known = new Order() { PickupXCoord = 3, PickupYCoord = 4, PickupReadyTime = 10, PickupServiceTime = 1, PickupDueTime = 100, DeliveryXCoord = 3, DeliveryDueTime = 12, Demand = 2 };
+      var sample = new DiscreteSample(new Order() { PickupReadyTime = 50, PickupDueTime = 100, DeliveryDueTime = 100 }, Tuple.Create(0, Tuple.Create(0, 0)));
+      var instance = new DynPDPProblemInstance(scenario, new PickupDeliverySimulation(), new[] { known }, new List<Sample>() { sample });
+      // Drive 5, wait until 10, serve until 11 with an overload of 1, drive 4 to a delivery 3 late,
+      // and drive 3 home 8 after the vehicle's due time: 12 + 100 * 1 + 10 * 11.
+      Assert.Equal(222, instance.Evaluate(Tour(1, 3)));
+      // A delivery before its pickup: 12 + 10 * 6 + 1000.
+      Assert.Equal(1072, instance.Evaluate(Tour(3, 1)));
+
+      PotvinEncoding plan = Tour(1, 3, 2, 4);
+      Assert.Equal(222, RegretHiveOnlineAlgorithm.PerformImmediateActions(plan, instance, instance, new List<Sample>(), null));
+      var next = new DiscreteSample(new Order() { PickupReadyTime = 5 }, sample.Region);
+      Assert.Equal(0, RegretHiveOnlineAlgorithm.PerformImmediateActions(plan, instance, instance, new List<Sample>(), next));
+      Assert.Equal(instance.Evaluate(plan), RegretHiveOnlineAlgorithm.PerformImmediateActions(plan, instance, instance, new List<Sample>() { sample }, null));
     }
   }
 }
