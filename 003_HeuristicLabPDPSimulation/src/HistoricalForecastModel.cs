@@ -106,13 +106,14 @@ namespace HeuristicLab.PDPSimulation {
     public override void UpdateSamples(List<Sample> samples, out List<Sample> deletedSamples, out List<Sample> newSamples, double prevTime, double curTime, IRandom random) {
       deletedSamples = new List<Sample>();
       newSamples = new List<Sample>();
+      bool intensityRemains = GetRemainingIntensity(curTime) > 0;
       foreach (DiscreteSample sample in samples) {
         var intensity = (HistoricalIntensity)Pickups.GetIntensity(sample.Region.Item1, sample.Region.Item2);
         if (sample.Order.PickupReadyTime <= curTime) {
           deletedSamples.Add(sample);
         } else if (intensity.IntensityChanged((int)prevTime, (int)curTime)) {
           deletedSamples.Add(sample);
-          if (GetRemainingIntensity(curTime) > 0) newSamples.Add(SampleOrder(curTime, random));
+          if (intensityRemains) newSamples.Add(SampleOrder(curTime, random));
         }
       }
     }
