@@ -152,8 +152,7 @@ namespace HeuristicLab.PDPSimulation {
         foreach (var dict in original.intensities[i]) {
           this.intensities[i][dict.Key] = new List<double>();
           foreach (var e in original.intensities[i][dict.Key]) {
-            var newVal = e;
-            this.intensities[i][dict.Key].Add(newVal);
+            this.intensities[i][dict.Key].Add(e);
           }
         }
       }
@@ -204,7 +203,7 @@ namespace HeuristicLab.PDPSimulation {
       this.region = region;
     }
     protected DiscreteSample(DiscreteSample original, Cloner cloner) : base(original, cloner) {
-      // A new tuple is built here, while the constructor at 169 stores the caller's tuple as
+      // A new tuple is built here, while the public constructor stores the caller's tuple as
       // given.
       this.region = new Tuple<int, Tuple<int, int>>(original.region.Item1, new Tuple<int, int>(original.region.Item2.Item1, original.region.Item2.Item2));
     }
