@@ -11,6 +11,7 @@ using HeuristicLab.Optimization;
 using HeuristicLab.Parameters;
 using HeuristicLab.Persistence.Default.CompositeSerializers.Storable;
 using HeuristicLab.Problems.VehicleRouting;
+using HeuristicLab.Problems.VehicleRouting.Encodings.Potvin;
 using HeuristicLab.Random;
 using HeuristicLab.Analysis;
 
@@ -36,7 +37,7 @@ namespace HeuristicLab.PDPSimulation.Optimizers.Hybrid {
       Parameters.Add(new ValueParameter<IntValue>("Priority", "The priority of the created tasks.", new IntValue(2)));
     }
 
-    [StorableConstructorAttribute]
+    [StorableConstructor]
     protected HiveOnlineAlgorithm(bool deserializing) : base(deserializing) { }
 
     protected HiveOnlineAlgorithm(HiveOnlineAlgorithm original, Cloner cloner)
@@ -46,7 +47,7 @@ namespace HeuristicLab.PDPSimulation.Optimizers.Hybrid {
       return new HiveOnlineAlgorithm(this, cloner);
     }
 
-    [StorableHookAttribute(HookType.AfterDeserialization)]
+    [StorableHook(HookType.AfterDeserialization)]
     private void AfterDeserializationHook() {
       // Instances stored without a Priority parameter get the default of 2.
       if (!Parameters.ContainsKey("Priority")) {
@@ -61,8 +62,7 @@ namespace HeuristicLab.PDPSimulation.Optimizers.Hybrid {
       job.ResourceNames = resources;
       job.IsPrivileged = true;
       // Automatic refresh is off because ExecuteOnHive polls the job itself.
-      RefreshableJob refreshableJob = new RefreshableJob(job) { RefreshAutomatically = false, IsDownloadable = false };
-      return refreshableJob;
+      return new RefreshableJob(job) { RefreshAutomatically = false, IsDownloadable = false };
     }
 
     private struct TaskResult {
@@ -98,7 +98,7 @@ namespace HeuristicLab.PDPSimulation.Optimizers.Hybrid {
       if (allHiveTasks.Count != jobCount || allHiveTasks.Exists(t => t.Task == null)) {
         throw new ArgumentNullException();
       }
-      return allHiveTasks.ToArray<TaskResult>();
+      return allHiveTasks.ToArray();
     }
 
     /// <summary>
@@ -241,7 +241,6 @@ namespace HeuristicLab.PDPSimulation.Optimizers.Hybrid {
           throw new Exception("Hive execution failed");
         }
 
-        finishedTasks = null;
         TryAndRepeat(()=>finishedTasks = RetrieveResultsFromHive(job.Id, taskCount), maxTries);
 
         ExecutionResult executionResult = new ExecutionResult();
@@ -290,7 +289,7 @@ namespace HeuristicLab.PDPSimulation.Optimizers.Hybrid {
       execTime.Value += finishedTasks.ExecutionTime;
       DoubleValue transTime = results["TransferTime"].Value as DoubleValue;
       transTime.Value += finishedTasks.TransferTime;
-      var plans = new Dictionary<int, VRPSolution>() {};
+      var plans = new Dictionary<int, VRPSolution>();
       foreach (var alg in finishedTasks.Algorithms) {              
         StopAlgorithm(ExecutingAlgorithmsParameter.Value[alg.Key.Value - 1]);
         ExecutingAlgorithmsParameter.Value[alg.Key.Value - 1] = alg.Value;
@@ -303,7 +302,7 @@ namespace HeuristicLab.PDPSimulation.Optimizers.Hybrid {
       return true;
     }
 
-    protected override HeuristicLab.Problems.VehicleRouting.VRPSolution ExecuteDistinguishedPlan(DynamicPDProblemInstance instance, IDictionary<int, HeuristicLab.Problems.VehicleRouting.VRPSolution> plans) {
+    protected override VRPSolution ExecuteDistinguishedPlan(DynamicPDProblemInstance instance, IDictionary<int, VRPSolution> plans) {
       // Analysis sees the plans in ascending order of quality, while the base class receives the
       // unordered dictionary.
       IOrderedEnumerable<KeyValuePair<int, VRPSolution>> orderedPlans = plans.OrderBy(q => q.Value.Quality.Value);      
@@ -324,7 +323,7 @@ namespace HeuristicLab.PDPSimulation.Optimizers.Hybrid {
         yrow = new DataRow("ImmediateCosts");
         yrow.VisualProperties.ChartType = DataRowVisualProperties.DataRowChartType.Columns;
         dataTable.Rows.Add(yrow);
-        results.Add(new HeuristicLab.Optimization.Result("ScenarioQuality", dataTable));
+        results.Add(new Result("ScenarioQuality", dataTable));
         history = new DataTableHistory();
         results.Add(new Result("ScenarioQualityHistory", history));
       } else {
@@ -350,7 +349,7 @@ namespace HeuristicLab.PDPSimulation.Optimizers.Hybrid {
         inst.OverloadPenalty.Value = scen.OverloadPenaltyParameter.Value.Value;
         inst.TardinessPenalty.Value = scen.TardinessPenaltyParameter.Value.Value;
         inst.PickupViolationPenalty.Value = scen.PickupViolationPenaltyParameter.Value.Value;
-        double cost = RegretHiveOnlineAlgorithm.PerformImmediateActions(plan.Value.Solution as HeuristicLab.Problems.VehicleRouting.Encodings.Potvin.PotvinEncoding, inst, inst,
+        double cost = RegretHiveOnlineAlgorithm.PerformImmediateActions(plan.Value.Solution as PotvinEncoding, inst, inst,
                                                   GetRevealedSamples(instance, plan.Key),
                                                   GetNextRevealedSample(instance, NumberOfThreadsParameter.Value.Value));
         row2.Values.Add(cost);
@@ -358,7 +357,7 @@ namespace HeuristicLab.PDPSimulation.Optimizers.Hybrid {
       // The table is refilled on every call, so the history keeps a clone of each state.
       row.Values.Add(0);
       row2.Values.Add(0);     
-      (history as ItemCollection<DataTable>).Add(dataTable.Clone() as DataTable);
+      history.Add(dataTable.Clone() as DataTable);
     }    
   }
 }
