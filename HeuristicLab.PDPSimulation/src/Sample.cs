@@ -76,15 +76,15 @@ namespace HeuristicLab.PDPSimulation {
     /// per-series totals.
     /// </summary>
     public void GetTotalIntensity(double simulationTime, out double value, out double confidence) {
-      List<double> sums = new List<double>();
+      List<double> values = new List<double>();
       for (int i = (int)simulationTime + 1; i < horizon; i++) {
         for (int j = 0; j < intensities.Count; j++) {
-          if (intensities[j].ContainsKey(i)) sums.AddRange(intensities[j][i]);
+          if (intensities[j].ContainsKey(i)) values.AddRange(intensities[j][i]);
         }
       }
-      if (sums.Count > 0) {
-        value = sums.Average();
-        confidence = sums.StandardDeviation();
+      if (values.Count > 0) {
+        value = values.Average();
+        confidence = values.StandardDeviation();
       } else {
         value = 0;
         confidence = 0;
@@ -149,10 +149,10 @@ namespace HeuristicLab.PDPSimulation {
       this.intensities = new List<Dictionary<int, List<double>>>();
       for (int i = 0; i < original.intensities.Count; i++) {
         this.intensities.Add(new Dictionary<int, List<double>>());
-        foreach (var dict in original.intensities[i]) {
-          this.intensities[i][dict.Key] = new List<double>();
-          foreach (var e in original.intensities[i][dict.Key]) {
-            this.intensities[i][dict.Key].Add(e);
+        foreach (var entry in original.intensities[i]) {
+          this.intensities[i][entry.Key] = new List<double>();
+          foreach (var e in original.intensities[i][entry.Key]) {
+            this.intensities[i][entry.Key].Add(e);
           }
         }
       }
